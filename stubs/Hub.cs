@@ -1,5 +1,6 @@
 // Stand-in for the USB hub, a device these machines lack. It is not the hub's own code: Find() reads the
-// hubs from hubs.txt beside the program, one a line, and each hub is then kept in memory.
+// hubs from hubs.txt beside the program, one a line, and each hub then keeps its description and
+// password in memory, its password space-padded to 8 characters as the dialogs pad it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +34,22 @@ namespace USBCTL
                 });
             }
             return hubs;
+        }
+
+        public bool Write_Descr(string password, string descr)
+        {
+            if (password != this.password)
+                return false;
+            Descr = descr;
+            return true;
+        }
+
+        public bool Change_Password(string old_password, string new_password, string confirm)
+        {
+            if (old_password != password || new_password != confirm)
+                return false;
+            password = new_password.PadRight(8, ' ');
+            return true;
         }
     }
 }
