@@ -32,7 +32,8 @@ namespace USBCTL
             panel = new Panel();
             panel.AutoSize = true;
             panel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            panel.Top = 10;
+            panel.Left = 105;
+            panel.Top = 44;
             this.Controls.Add(panel);
             // CreateLabels reads OVC_States and panel, so it must run after both are assigned.
             CreateLabels(nPorts);

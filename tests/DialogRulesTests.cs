@@ -25,6 +25,19 @@ namespace USBCTL.Tests
                 Assert.Equal(new[] { "1", "10" }, ports.Where(l => l.ForeColor == Color.SeaGreen).Select(l => l.Text));
                 Assert.Equal(14, ports.Count(l => l.ForeColor == Color.Red));
                 Assert.True(Find<Label>(form, "label_OVC_H").Enabled);
+
+                // Every port label stands on the overcurrent rows, right of their header and legend, on no other label.
+                Point panel = form.Controls.OfType<Panel>().Single().Location;
+                Rectangle header = Rectangle.Union(Find<Label>(form, "label_OVC_H").Bounds, Find<Label>(form, "label_OVC_H2").Bounds);
+                Label[] others = form.Controls.OfType<Label>().ToArray();
+                foreach (Label port in ports)
+                {
+                    Rectangle at = port.Bounds;
+                    at.Offset(panel);
+                    Assert.InRange(at.Top, header.Top, header.Bottom);
+                    Assert.True(at.Left >= header.Right, port.Text);
+                    Assert.DoesNotContain(others, l => l.Bounds.IntersectsWith(at));
+                }
             }
             using (Form_Edit_Descr form = new Form_Edit_Descr("COM5", 4, "v01", "00000000BEEF", "", "old"))
             {
