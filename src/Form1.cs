@@ -46,13 +46,10 @@ namespace USBCTL
             {
                 if (form.ShowDialog() != DialogResult.OK)
                     return;
-                // While the hub refuses the password, ask for it; AskPasswordForm stores the entry in Password[j].
+                // While the hub refuses the password, ask for it.
                 while (!hub.Write_Descr(Password[j], form.description))
-                {
-                    using (AskPasswordForm ask = new AskPasswordForm(j))
-                        if (ask.ShowDialog() != DialogResult.OK)
-                            return;
-                }
+                    if (!Ask_Password(j))
+                        return;
             }
             listBox_Hubs.Items[j] = Hub_Line(hub);
         }
@@ -67,12 +64,18 @@ namespace USBCTL
                     return;
             while (!Hubs[j].Change_Password(Old_Password, New_Password, Confirm_New_Password))
             {
-                using (AskPasswordForm ask = new AskPasswordForm(j))
-                    if (ask.ShowDialog() != DialogResult.OK)
-                        return;
+                if (!Ask_Password(j))
+                    return;
                 Old_Password = Password[j];
             }
             Password[j] = New_Password;
+        }
+
+        // Asks for hub j's password, which AskPasswordForm stores in Password[j]; false on Cancel.
+        private bool Ask_Password(int j)
+        {
+            using (AskPasswordForm ask = new AskPasswordForm(j))
+                return ask.ShowDialog() == DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)

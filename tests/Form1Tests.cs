@@ -20,7 +20,7 @@ namespace USBCTL.Tests
 
         static ListBox Hub_List(Form1 form)
         {
-            return (ListBox)form.Controls.Find("listBox_Hubs", true)[0];
+            return Find<ListBox>(form, "listBox_Hubs");
         }
 
         internal static T Find<T>(Control parent, string name) where T : Control
@@ -86,7 +86,7 @@ namespace USBCTL.Tests
                 Assert.All(Form1.Password, p => Assert.Equal("", p));
             }
         }
-    
+
         [Fact]
         public void Edit_Description_asks_for_the_password_until_the_hub_takes_it()
         {
