@@ -65,7 +65,7 @@ namespace USBCTL
         {
             UInt32 ovc_st = 0;
             // Only an exact 8-character string is decoded. Any other length disables the two
-            // overcurrent headers and leaves ovc_st at 0.
+            // overcurrent headers, leaves ovc_st at 0 and shows the ports as grey placeholders.
             if (OVC_States == "" || OVC_States.Length != 8)
             {
                 label_OVC_H.Enabled = false;
@@ -85,7 +85,7 @@ namespace USBCTL
             {
                 #region Create Port Labels
                 Label lbl = new Label();
-                if (OVC_States != "")
+                if (OVC_States.Length == 8)
                 {
                     lbl.Text = string.Format("{0}", n + 1);
                     // Bit n belongs to port n+1. A set bit means OK (green) and a clear bit means

@@ -26,8 +26,8 @@ namespace USBCTL
             this.txtBox_Confirm_New_Password.MaxLength = 8;
             // The hub's stored password replaces the designer's placeholder text.
             this.txtBox_Old_Password.Text = Form1.Password[Hub_Index];
-            // The button stays disabled until the confirm box has been edited to match a non-empty
-            // new password.
+            // The button stays disabled until a box has been edited so that the confirm box matches a
+            // non-empty new password and the old password is not empty.
             this.btn_Change_Password.Enabled = false;
         }
 
@@ -49,8 +49,7 @@ namespace USBCTL
         }
 
         /// <summary>
-        /// Only the confirm box is wired to this handler. Editing the other boxes does not
-        /// re-evaluate the button.
+        /// All three boxes are wired to this handler, so any edit re-evaluates the button.
         /// </summary>
         private void txtBox_Confirm_New_Password_TextChanged(object sender, EventArgs e)
         {
@@ -89,6 +88,7 @@ namespace USBCTL
             this.txtBox_Old_Password.Size = new System.Drawing.Size(85, 25);
             this.txtBox_Old_Password.TabIndex = 1;
             this.txtBox_Old_Password.Text = "pass    ";
+            this.txtBox_Old_Password.TextChanged += new System.EventHandler(this.txtBox_Confirm_New_Password_TextChanged);
             // 
             // txtBox_New_Password
             // 
@@ -97,6 +97,7 @@ namespace USBCTL
             this.txtBox_New_Password.Size = new System.Drawing.Size(85, 25);
             this.txtBox_New_Password.TabIndex = 2;
             this.txtBox_New_Password.Text = "12345678";
+            this.txtBox_New_Password.TextChanged += new System.EventHandler(this.txtBox_Confirm_New_Password_TextChanged);
             // 
             // lbl_Old_Password
             // 
